@@ -1,0 +1,12 @@
+namespace Spire.Web
+{
+    /// <summary>
+    /// Vertical placement of the control's content.
+    /// </summary>
+    public enum VertAlign
+    {
+        Top,
+        Center,
+        Bottom
+    }
+}
