@@ -1001,7 +1001,7 @@ namespace Spire.Web
 			// Rendering the children first fills PostRenderNoScriptContent and
 			// PostRenderNoFlashContent, which the script output below writes into NOSCRIPT and the
 			// fallback branch.
-			base.RenderChildren(writer);
+			RenderChildren(writer);
 			m_MoviceName = string.Empty;
 			m_MoviceName = GetMoviceName();
 			// An empty movie name renders nothing at all, not even the fallback content.
@@ -1087,7 +1087,7 @@ namespace Spire.Web
 				writer.WriteLine("<PARAM NAME=devicefont VALUE=" + IsDeveiceFont.ToString().ToLower()+" > "+ (IsScript?"\\":"")) ;
 			}
 
-			System.Double AlignVaue = MoviceAlign.Align[HorizAlign,VertAlign];
+			string AlignVaue = MovieAlignmentName;
 
 			if((AlignVaue.ToString()!=""))
 			{
@@ -1149,7 +1149,7 @@ namespace Spire.Web
 				writer.WriteLine("devicefont=\"" + IsDeveiceFont.ToString().ToLower()+"\" ");
 			}
 
-			System.Double AlignVaue = MoviceAlign.Align[HorizAlign,VertAlign];
+			string AlignVaue = MovieAlignmentName;
 
 			if((AlignVaue.ToString()!=""))
 			{
@@ -1479,7 +1479,10 @@ namespace Spire.Web
 			{
 				writer.Write("document.write(' <EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
 
-				SaveFlashEmbedParameters(writer);
+				// Each attribute line ends with a backslash, so it stays inside the script string.
+				StringWriter embed = new StringWriter();
+				SaveFlashEmbedParameters(new HtmlTextWriter(embed));
+				writer.Write(embed.ToString().Replace(embed.NewLine, "\\" + embed.NewLine));
 
 				writer.WriteLine("  ');");
 				writer.Write("document.write(' swLiveConnect=" + IsLiveConnect.ToString().ToUpper() + " ");

@@ -65,7 +65,7 @@ namespace Spire.Web
         public bool CreateFlashDirecotry()
         {
             string oSPath = this.OSPath;
-            // An empty OSPath means the mapped path has no backslash, so no folder is created and
+            // An empty OSPath means the mapped path has no directory separator, so no folder is created and
             // true is returned.
             if ((oSPath.Length > 0) && !Directory.Exists(oSPath))
             {
@@ -247,12 +247,12 @@ namespace Spire.Web
 
         private static string GetOSPath(string str)
         {
-            return GetDirectorySeparatorName(str, "", '\\');
+            return GetDirectorySeparatorName(str, "", Path.DirectorySeparatorChar);
         }
 
         private static string OSPathFileName(string str)
         {
-            return GetDirectorySepartorFileName(str, "", '\\');
+            return GetDirectorySepartorFileName(str, "", Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace Spire.Web
         }
 
         /// <summary>
-        /// Returns the disk folder of MapPath, ending in '\'.
+        /// Returns the disk folder of MapPath, ending in the directory separator.
         /// </summary>
         public string OSPath
         {

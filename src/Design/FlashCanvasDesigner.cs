@@ -1,4 +1,3 @@
-using Spire.Web.Properties;
 using System;
 using System.IO;
 using System.Reflection;
