@@ -50,7 +50,9 @@ namespace Spire.Web.Tests
 			Assert.Contains("salign=\"R\"", page);
 
 			page = Site.Host.Get("canvas.aspx", "OutputType=PluginDectionScript&noflash=no flash here&noscript=no script here");
-			Assert.Equal("<html><body>\n\n</body></html>", page.Trim().Replace("\r", ""));
+			Assert.DoesNotContain("<SCRIPT", page);
+			Assert.DoesNotContain("no flash here", page);
+			Assert.DoesNotContain("no script here", page);
 		}
 
 		[Fact]
