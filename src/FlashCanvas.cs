@@ -1323,8 +1323,8 @@ namespace Spire.Web
 			WriteFlashParameter(writer);
 
 			// The EMBED fallback is written for every browser except Internet Explorer on Windows,
-			// which uses the OBJECT. This check reads UserAgent, so it needs a live HTTP request.
-			if (System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("msie")<0 || System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("mac")>=0 )
+			// which uses the OBJECT. Without a request or a User-Agent both are written.
+			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
 				writer.WriteLine("<EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
 
@@ -1357,7 +1357,7 @@ namespace Spire.Web
 			//Set detection flash parameters
 			//
 			MovieVars.Add("contentVersion",Convert.ToString(PluginMajorVersion));
-			MovieVars.Add("contentMajorRevision","0");
+			MovieVars.Add("contentMajorRevision",Convert.ToString(PluginMajorVersionRevision));
 			MovieVars.Add("contentMinorRevision",Convert.ToString(PluginMinorVersion));
 			bool auto = AutoInstallPlugin;
 			MovieVars.Add("allowFlashAutoInstall",auto.ToString());
@@ -1387,7 +1387,7 @@ namespace Spire.Web
 
 			WriteFlashParameter(writer);
 
-			if (System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("msie")<0 || System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("mac")>=0 )
+			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
 				writer.WriteLine("<EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
 
@@ -1475,7 +1475,7 @@ namespace Spire.Web
 			WriteFlashParameter(writer,true);
 			writer.WriteLine("  ');");
 
-			if (System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("msie")<0 || System.Web.HttpContext.Current.Request.UserAgent.ToLower().IndexOf("mac")>=0 )
+			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
 				writer.Write("document.write(' <EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
 

@@ -146,9 +146,7 @@ namespace Spire.Web
             int index = str.LastIndexOf(SeparatorChar);
             if (index < 0)
             {
-                // defDir is read before the null check, so a null defDir throws whenever str has
-                // no separator.
-                if (defDir.EndsWith(SeparatorChar.ToString()))
+                if ((defDir != null) && defDir.EndsWith(SeparatorChar.ToString()))
                 {
                     return defDir;
                 }
@@ -157,7 +155,7 @@ namespace Spire.Web
                     return (defDir + SeparatorChar.ToString());
                 }
             }
-            // With no separator and an empty defDir, index stays -1, so Substring(0, 0) returns an
+            // With no separator and a null or empty defDir, index stays -1, so Substring(0, 0) returns an
             // empty string.
             if (index == (str.Length - 1))
             {

@@ -21,6 +21,9 @@ namespace Spire.Web.Tests
 			page = Site.Host.Get("canvas.aspx", query, Site.InternetExplorer);
 			Assert.Contains("<OBJECT classid=", page);
 			Assert.DoesNotContain("<EMBED", page);
+
+			page = Site.Host.Get("canvas.aspx", query, null);
+			Assert.Contains("<EMBED src=\"intro.swf?a=1&b=2\"", page);
 		}
 
 		[Fact]

@@ -58,10 +58,11 @@ namespace Spire.Web.Design
 
 			// Cleared after the modal call returns so the click handler holds no stale service.
 			m_WindowsFormsEditorService = null;
-			if(list.SelectedItem == null)
-				return value;
+			if(list.SelectedItem != null)
+				value = list.Items[list.SelectedIndex];
 
-			return list.Items[list.SelectedIndex];
+			list.Dispose();
+			return value;
 		}
 
 		private void list_Click(object sender, System.EventArgs e)
