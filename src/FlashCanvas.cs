@@ -25,7 +25,7 @@ namespace Spire.Web
 	{
 		#region >>Declaration<<
 		private const string m_defDir = "SpireFlashTemp/";
-		private int m_MarjorPluginVersion;
+		private int m_MajorPluginVersion;
 		private int m_MajorPluginVersionRevision;
 		private int m_MinorPluginVersion;
 		private int m_MinorPluginVersionRevision;
@@ -39,7 +39,7 @@ namespace Spire.Web
 		private bool m_AutoPlay;
 		private bool m_AutoLoop;
 
-		private MoviceAlign m_MoviceAlign;
+		private MovieAlign m_MovieAlign;
 
 		private PageAlign m_PageAlign;
 
@@ -57,7 +57,7 @@ namespace Spire.Web
 		internal TimeSpan m_SlidingExpiration = TimeSpan.FromMinutes(10);
 		private string m_FlashSource = string.Empty;
 		private IWebChannel m_WebChannelSlink = null;
-		private string m_MoviceName = string.Empty;
+		private string m_MovieName = string.Empty;
         private Assembly m_CallingAssembly = Assembly.GetCallingAssembly();
 		#endregion
 
@@ -78,11 +78,11 @@ namespace Spire.Web
 		{
 			get
 			{
-				return m_MarjorPluginVersion;
+				return m_MajorPluginVersion;
 			}
 			set
 			{
-				m_MarjorPluginVersion = value;
+				m_MajorPluginVersion = value;
 			}
 		}
 
@@ -440,11 +440,11 @@ namespace Spire.Web
 		{
 			get	
 			{
-				return m_MoviceAlign.HorizAlign;
+				return m_MovieAlign.HorizAlign;
 			}
 			set
 			{
-				m_MoviceAlign.HorizAlign = value;
+				m_MovieAlign.HorizAlign = value;
 			}
 		}
 
@@ -462,11 +462,11 @@ namespace Spire.Web
 		{
 			get	
 			{
-				return m_MoviceAlign.VertAlign;
+				return m_MovieAlign.VertAlign;
 			}
 			set
 			{
-				m_MoviceAlign.VertAlign = value;
+				m_MovieAlign.VertAlign = value;
 			}
 		}
 					
@@ -474,7 +474,7 @@ namespace Spire.Web
 		{
 			get
 			{
-				return m_MoviceAlign.ToString();
+				return m_MovieAlign.ToString();
 			}
 		}
 
@@ -866,7 +866,7 @@ namespace Spire.Web
 		/// When a component is linked, the movie comes from a generated temporary file; otherwise
 		/// MovieName is used as it stands.
 		/// </summary>
-		private string GetMoviceName()
+		private string GetMovieName()
 		{
 			if (m_WebChannelSlink != null)
 			{
@@ -922,7 +922,7 @@ namespace Spire.Web
 			m_AutoPlay = true;
 			m_AutoLoop = true;
 
-			m_MoviceAlign = new MoviceAlign(HorizAlign.Center,VertAlign .Center);
+			m_MovieAlign = new MovieAlign(HorizAlign.Center,VertAlign .Center);
 			m_PageAlign = PageAlign.None;
 
 			m_ShowMenu = true;
@@ -935,7 +935,7 @@ namespace Spire.Web
 		
 			m_NoFlashContainer = new PlaceHolder();
 			m_NoScriptContainer = new PlaceHolder();
-			m_MarjorPluginVersion = 7;
+			m_MajorPluginVersion = 7;
 			m_MajorPluginVersionRevision = 0;
 
 			m_MinorPluginVersion = 0;
@@ -1002,10 +1002,10 @@ namespace Spire.Web
 			// PostRenderNoFlashContent, which the script output below writes into NOSCRIPT and the
 			// fallback branch.
 			RenderChildren(writer);
-			m_MoviceName = string.Empty;
-			m_MoviceName = GetMoviceName();
+			m_MovieName = string.Empty;
+			m_MovieName = GetMovieName();
 			// An empty movie name renders nothing at all, not even the fallback content.
-			if(m_MoviceName == null || m_MoviceName.Length == 0)
+			if(m_MovieName == null || m_MovieName.Length == 0)
 				return;
 
 			if( CommandScriptUrl != string.Empty )
@@ -1053,7 +1053,7 @@ namespace Spire.Web
 			string strRet ;
 
 
-			strRet = "<PARAM NAME=movie VALUE=\"" + m_MoviceName + GetFlashVars()+ "\"> " + (IsScript?"\\":"") ;
+			strRet = "<PARAM NAME=movie VALUE=\"" + m_MovieName + GetFlashVars()+ "\"> " + (IsScript?"\\":"") ;
 
 			writer.WriteLine(strRet);
 			// Parameters equal to the player's own defaults are left out, and only the values that
@@ -1326,7 +1326,7 @@ namespace Spire.Web
 			// which uses the OBJECT. Without a request or a User-Agent both are written.
 			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
-				writer.WriteLine("<EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
+				writer.WriteLine("<EMBED src=\"" + m_MovieName + GetFlashVars() + "\" ");
 
 				SaveFlashEmbedParameters(writer);
 
@@ -1389,7 +1389,7 @@ namespace Spire.Web
 
 			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
-				writer.WriteLine("<EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
+				writer.WriteLine("<EMBED src=\"" + m_MovieName + GetFlashVars() + "\" ");
 
 				SaveFlashEmbedParameters(writer);
 				bool islive = IsLiveConnect;
@@ -1477,7 +1477,7 @@ namespace Spire.Web
 
 			if ((System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("msie")<0 || (System.Web.HttpContext.Current?.Request.UserAgent ?? "").ToLower().IndexOf("mac")>=0 )
 			{
-				writer.Write("document.write(' <EMBED src=\"" + m_MoviceName + GetFlashVars() + "\" ");
+				writer.Write("document.write(' <EMBED src=\"" + m_MovieName + GetFlashVars() + "\" ");
 
 				// Each attribute line ends with a backslash, so it stays inside the script string.
 				StringWriter embed = new StringWriter();
@@ -1492,7 +1492,7 @@ namespace Spire.Web
 				writer.Write(Style1);
 
 				//Name ... pluginspage
-				writer.WriteLine("NAME=\"" + m_MoviceName + "\" ALIGN=\"" + PageAlign.ToString().ToLower() + "\"')"	+ ";") ; 
+				writer.WriteLine("NAME=\"" + m_MovieName + "\" ALIGN=\"" + PageAlign.ToString().ToLower() + "\"')"	+ ";") ; 
 				writer.WriteLine("document.write(' TYPE=\"application/x-shockwave-flash\" PLUGINSPAGE=\"http://www.macromedia.com/go/getflashplayer\">');");
 				writer.WriteLine("document.write(' </EMBED>');");
 			}
@@ -1580,7 +1580,7 @@ namespace Spire.Web
 		/// </summary>
 		private string GetTempFlashFileName()
 		{
-			FlashDirectory fd = new FlashDirectory(Page,m_reserved, m_defDir,MoviceFileName());
+			FlashDirectory fd = new FlashDirectory(Page,m_reserved, m_defDir,MovieFileName());
 			if (fd.CreateFlashDirecotry())
 			{
 				fd.DeleteAllFiles("*.*");
@@ -1593,7 +1593,7 @@ namespace Spire.Web
 			}
 			return fd.FlashFileName;
 		}
-		private string MoviceFileName()
+		private string MovieFileName()
 		{
 			// The name is "c1f_" followed by the width, height and hash code in lowercase hex,
 			// then ".swf". For example, a 300 by 200 control whose hash is 255 gives

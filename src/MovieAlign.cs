@@ -3,7 +3,7 @@ namespace Spire.Web
 	/// <summary>
 	/// swflash alignment.
 	/// </summary>
-	internal class MoviceAlign
+	internal class MovieAlign
 	{
 		/// <summary>
         /// The horizontal alignment.
@@ -40,22 +40,22 @@ namespace Spire.Web
         /// <summary>
         /// Default is middle center.
         /// </summary>
-        public MoviceAlign()
+        public MovieAlign()
         {
             Initialize(HorizAlign.Center, VertAlign.Center);
         }
 
-        public MoviceAlign(HorizAlign h)
+        public MovieAlign(HorizAlign h)
         {
             Initialize(h, VertAlign.Center);
         }
 
-        public MoviceAlign(VertAlign v)
+        public MovieAlign(VertAlign v)
         {
             Initialize(HorizAlign.Center, v);
         }
 
-        public MoviceAlign(HorizAlign h, VertAlign v)
+        public MovieAlign(HorizAlign h, VertAlign v)
         {
             Initialize(h, v);
         }
