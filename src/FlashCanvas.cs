@@ -1574,18 +1574,18 @@ namespace Spire.Web
         }
 		/// <summary>
 		/// Builds the temporary movie file name and, when the folder can be created, deletes every
-		/// file in it. The file is written only when fd.DirExist is false, and then its time is
+		/// file in it. The file is written only when fd.FileExists is false, and then its time is
 		/// stamped with the sliding expiration. The returned name is what the markup uses as the
 		/// movie source.
 		/// </summary>
 		private string GetTempFlashFileName()
 		{
 			FlashDirectory fd = new FlashDirectory(Page,m_reserved, m_defDir,MovieFileName());
-			if (fd.CreateFlashDirecotry())
+			if (fd.CreateFlashDirectory())
 			{
 				fd.DeleteAllFiles("*.*");
 				
-				if(!fd.DirExist)
+				if(!fd.FileExists)
 				{
 					CreateTempFlashFile(fd.MapPath);
 				}

@@ -14,15 +14,15 @@ namespace Spire.Web
         private string m_FlashFileName = null;
         private string m_MapPath = null;
 
-        public FlashDirectory(System.Web.UI.Page p, string u, string defDir, string defFile)
+        public FlashDirectory(System.Web.UI.Page page, string url, string defDir, string defFile)
         {
             // "a/b.swf" gives "a/" plus "b.swf"; a bare "b.swf" with defDir "x" gives "x/b.swf",
             // and "a/" takes defFile.
-            string absoultePath = GetAbsoultePath(u, defDir) + GetFileName(u, defFile);
+            string absolutePath = GetAbsolutePath(url, defDir) + GetFileName(url, defFile);
             try
             {
-                this.m_MapPath = p.MapPath(absoultePath);
-                this.m_FlashFileName = absoultePath;
+                this.m_MapPath = page.MapPath(absolutePath);
+                this.m_FlashFileName = absolutePath;
             }
             catch
             {
@@ -31,11 +31,11 @@ namespace Spire.Web
             {
                 try
                 {
-                    UriBuilder builder = new UriBuilder(u);
-                    absoultePath = builder.Path;
-                    absoultePath = GetAbsoultePath(absoultePath, defDir) + GetFileName(absoultePath, defFile);
-                    this.m_MapPath = p.MapPath(absoultePath);
-                    this.m_FlashFileName = absoultePath;
+                    UriBuilder builder = new UriBuilder(url);
+                    absolutePath = builder.Path;
+                    absolutePath = GetAbsolutePath(absolutePath, defDir) + GetFileName(absolutePath, defFile);
+                    this.m_MapPath = page.MapPath(absolutePath);
+                    this.m_FlashFileName = absolutePath;
                 }
                 catch
                 {
@@ -62,7 +62,7 @@ namespace Spire.Web
             return flag;
         }
 
-        public bool CreateFlashDirecotry()
+        public bool CreateFlashDirectory()
         {
             string oSPath = this.OSPath;
             // An empty OSPath means the mapped path has no directory separator, so no folder is created and
@@ -83,17 +83,16 @@ namespace Spire.Web
         }
 
         /// <summary>
-        /// dir is used as a file-name search pattern inside OSPath; the result is true if any
+        /// searchPattern is a file-name pattern inside OSPath; the result is true if any
         /// matching file was deleted.
         /// </summary>
-        public bool DeleteAllFiles(string dir)
+        public bool DeleteAllFiles(string searchPattern)
         {
             bool flag = false;
             DirectoryInfo info = new DirectoryInfo(this.OSPath);
-            foreach (FileInfo info2 in info.GetFiles(dir))
+            foreach (FileInfo file in info.GetFiles(searchPattern))
             {
-                bool flag2 = DeleteFile(info2);
-                if (flag2 && !flag)
+                if (DeleteFile(file) && !flag)
                 {
                     flag = true;
                 }
@@ -136,7 +135,7 @@ namespace Spire.Web
             return GetFileName(url, defFile);
         }
 
-        private static string GetAbsoultePath(string url, string defDir)
+        private static string GetAbsolutePath(string url, string defDir)
         {
             return GetDirectorySeparatorName(url, defDir, '/');
         }
@@ -164,7 +163,7 @@ namespace Spire.Web
             return str.Substring(0, index + 1);
         }
 
-        private static string GetDirectorySepartorFileName(string str, string defFile, char SeparatorChar)
+        private static string GetDirectorySeparatorFileName(string str, string defFile, char SeparatorChar)
         {
             // A null or empty input, or one ending in the separator, takes defFile.
             if ((str != null) && (str.Length != 0))
@@ -185,7 +184,7 @@ namespace Spire.Web
 
         private static string GetFileName(string url, string defFile)
         {
-            return GetDirectorySepartorFileName(url, defFile, '/');
+            return GetDirectorySeparatorFileName(url, defFile, '/');
         }
 
         public bool ModifyCreationTime(DateTime dateTime)
@@ -250,7 +249,7 @@ namespace Spire.Web
 
         private static string OSPathFileName(string str)
         {
-            return GetDirectorySepartorFileName(str, "", Path.DirectorySeparatorChar);
+            return GetDirectorySeparatorFileName(str, "", Path.DirectorySeparatorChar);
         }
 
         /// <summary>
@@ -260,7 +259,7 @@ namespace Spire.Web
         {
             get
             {
-                return GetAbsoultePath(this.m_FlashFileName, "");
+                return GetAbsolutePath(this.m_FlashFileName, "");
             }
         }
 
@@ -294,7 +293,7 @@ namespace Spire.Web
         /// <summary>
         /// True only when the mapped file itself exists, not its folder.
         /// </summary>
-        public bool DirExist
+        public bool FileExists
         {
             get
             {
