@@ -159,7 +159,7 @@ namespace Spire.Web
 		Category("Movie"),
 		Bindable(false),
 		Browsable(true),
-		DefaultValue((Mode) Mode.SameDomain),
+		DefaultValue(Mode.SameDomain),
 		Description("Determines whether allowing script access to the movie.")
 		]
 		public Mode AllowScriptAccess
@@ -1050,28 +1050,20 @@ namespace Spire.Web
 			writer.WriteLine(IsScript?"\\":"");
 			writer.WriteLine(IsScript?"\\":"");
 			//<!---MOVIE HEADER INFORMATION--->
-			string strRet ;
-
-
-			strRet = "<PARAM NAME=movie VALUE=\"" + m_MovieName + GetFlashVars()+ "\"> " + (IsScript?"\\":"") ;
-
-			writer.WriteLine(strRet);
+			writer.WriteLine("<PARAM NAME=movie VALUE=\"" + m_MovieName + GetFlashVars()+ "\"> " + (IsScript?"\\":""));
 			// Parameters equal to the player's own defaults are left out, and only the values that
 			// differ are written.
 			if((!(AutoPlay)))
 			{
-				bool IsAutoPlay = AutoPlay;
-				writer.WriteLine("<PARAM NAME=play VALUE=" + IsAutoPlay.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
+				writer.WriteLine("<PARAM NAME=play VALUE=" + AutoPlay.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
 			}
 			if((!(AutoLoop)))
 			{
-				bool IsAutoLoop = AutoLoop;
-				writer.WriteLine("<PARAM NAME=loop VALUE=" + IsAutoLoop.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
+				writer.WriteLine("<PARAM NAME=loop VALUE=" + AutoLoop.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
 			}
 			if((!(IsShowMenu)))
 			{
-				bool IsShowMenuItem = IsShowMenu;
-				writer.WriteLine("<PARAM NAME=menu VALUE=" + IsShowMenuItem.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
+				writer.WriteLine("<PARAM NAME=menu VALUE=" + IsShowMenu.ToString().ToLower() +" > "+ (IsScript?"\\":"")) ;
 			}
 			if(ScaleMode != Scale.ShowAll)
 			{
@@ -1083,15 +1075,14 @@ namespace Spire.Web
 			}
 			if(DeviceFont)
 			{
-				bool IsDeveiceFont = DeviceFont;
-				writer.WriteLine("<PARAM NAME=devicefont VALUE=" + IsDeveiceFont.ToString().ToLower()+" > "+ (IsScript?"\\":"")) ;
+				writer.WriteLine("<PARAM NAME=devicefont VALUE=" + DeviceFont.ToString().ToLower()+" > "+ (IsScript?"\\":"")) ;
 			}
 
-			string AlignVaue = MovieAlignmentName;
+			string AlignValue = MovieAlignmentName;
 
-			if((AlignVaue.ToString()!=""))
+			if((AlignValue!=""))
 			{
-				writer.WriteLine("<PARAM NAME=salign VALUE="+ AlignVaue.ToString()+" > "+ (IsScript?"\\":""));
+				writer.WriteLine("<PARAM NAME=salign VALUE="+ AlignValue+" > "+ (IsScript?"\\":""));
 			}
 			writer.WriteLine("<PARAM NAME=quality VALUE=" + Quality.ToString ()+ "> "+ (IsScript?"\\":"")) ;
 			// ToArgb puts alpha in the top byte. For opaque colors the hex has eight digits, such
@@ -1116,20 +1107,17 @@ namespace Spire.Web
 		{
 			if (!AutoPlay)
 			{
-				bool IsAutoPlay = AutoPlay;
-				writer.WriteLine("play=\"" + IsAutoPlay.ToString().ToLower() +"\" ");
+				writer.WriteLine("play=\"" + AutoPlay.ToString().ToLower() +"\" ");
 			}
 
 			if (!AutoLoop)
 			{
-				bool IsAutoLoop = AutoLoop;
-				writer.WriteLine("loop=\"" + IsAutoLoop.ToString().ToLower() +"\" ");
+				writer.WriteLine("loop=\"" + AutoLoop.ToString().ToLower() +"\" ");
 			}
 
 			if (!IsShowMenu)
 			{
-				bool IsShowMenuItem = IsShowMenu;
-				writer.WriteLine("menu=\"" + IsShowMenuItem.ToString().ToLower() +"\" ");
+				writer.WriteLine("menu=\"" + IsShowMenu.ToString().ToLower() +"\" ");
 			}
 
 			if (ScaleMode != Scale.ShowAll)
@@ -1145,15 +1133,14 @@ namespace Spire.Web
 
 			if (DeviceFont)
 			{
-				bool IsDeveiceFont = DeviceFont;
-				writer.WriteLine("devicefont=\"" + IsDeveiceFont.ToString().ToLower()+"\" ");
+				writer.WriteLine("devicefont=\"" + DeviceFont.ToString().ToLower()+"\" ");
 			}
 
-			string AlignVaue = MovieAlignmentName;
+			string AlignValue = MovieAlignmentName;
 
-			if((AlignVaue.ToString()!=""))
+			if((AlignValue!=""))
 			{
-				writer.WriteLine("salign=\"" + AlignVaue.ToString()+"\" ");
+				writer.WriteLine("salign=\"" + AlignValue+"\" ");
 			}
 			writer.WriteLine("quality=\"" + Quality.ToString ().ToLower()+ "\" ");
 			string bgColorValue = MovieBackgroundColor.ToArgb().ToString("x");
@@ -1359,8 +1346,7 @@ namespace Spire.Web
 			MovieVars.Add("contentVersion",Convert.ToString(PluginMajorVersion));
 			MovieVars.Add("contentMajorRevision",Convert.ToString(PluginMajorVersionRevision));
 			MovieVars.Add("contentMinorRevision",Convert.ToString(PluginMinorVersion));
-			bool auto = AutoInstallPlugin;
-			MovieVars.Add("allowFlashAutoInstall",auto.ToString());
+			MovieVars.Add("allowFlashAutoInstall",AutoInstallPlugin.ToString());
 
 			// The content and alternate URLs are passed only outside the designer.
 			if (Site == null	|| !Site.DesignMode	)
@@ -1392,8 +1378,7 @@ namespace Spire.Web
 				writer.WriteLine("<EMBED src=\"" + m_MovieName + GetFlashVars() + "\" ");
 
 				SaveFlashEmbedParameters(writer);
-				bool islive = IsLiveConnect;
-				writer.Write("swLiveConnect=" + islive.ToString ().ToUpper() + " ");
+				writer.Write("swLiveConnect=" + IsLiveConnect.ToString ().ToUpper() + " ");
 				//
 				//Height Width... and other properties
 				//

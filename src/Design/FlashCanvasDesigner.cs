@@ -54,7 +54,7 @@ namespace Spire.Web.Design
 					// resizing; ID, product text and link go inline.
 					output.Write(
 						"<div style=\"border:1px solid #dddddd; overflow:auto; width:" + _owner.Width + "; height:" + _owner.Height +
-						"\"><b>" + _owner.UniqueID.ToString() +
+						"\"><b>" + _owner.UniqueID +
 						"</b><br><br>Spire.Flash for Visual Studio.Net<br><br><a href=" + link + ">" + link +
 						"</a></div>");
 					return sw.ToString();
